@@ -149,7 +149,8 @@ public class Example
 
     GameObject field(string name)
     {
-        var value = mgr.nowRoom.GetComponent<MonoBehaviour>().GetType().GetField(name)?.GetValue(mgr.nowRoom.GetComponent<MonoBehaviour>());
+        var script = mgr.nowRoom.GetComponent<MonoBehaviour>();
+        var value = script.GetType().GetField(name)?.GetValue(script);
         return (value as Component)?.gameObject ?? value as GameObject;
     }
 

@@ -6,6 +6,10 @@ using static Play;
 // Jobs 6 to 28 of shared/jobs.md: one room screen or pair each.
 public class RoomTests
 {
+    // Colors 1 5 3 2, turns 0 2 4 3 on Can41222's dials.
+    public static readonly string[] waterCode = new[] { "push 0" }.Concat(times(5, "push 1")).Concat(times(3, "push 2"))
+        .Concat(times(2, "push 3")).Concat(times(2, "push 5")).Concat(times(4, "push 6")).Concat(times(3, "push 7")).ToArray();
+
     [Fact]
     public void job06_exitDoorFollowsRoomKeyAndDoorLock()
     {
@@ -196,8 +200,7 @@ public class RoomTests
     public void job21_dialsLetTheWaterInAndMoveTheUrinal()
     {
         var ex = play("", "go Can41222");
-        ex.then(new[] { "push 0" }.Concat(times(5, "push 1")).Concat(times(3, "push 2")).Concat(times(2, "push 3"))
-            .Concat(times(2, "push 5")).Concat(times(4, "push 6")).Concat(times(3, "push 7")).ToArray());
+        ex.then(waterCode);
         Assert.Equal(1, PlayerPrefs.GetInt("WATER"));
         Assert.Equal(1532, PlayerPrefs.GetInt("MARK"));
         Assert.Equal(243, PlayerPrefs.GetInt("ROTATE"));

@@ -46,9 +46,7 @@ public class RuleTests
     [Fact]
     public void aSolvedDialCodeFiresOnce()
     {
-        var ex = play("WATER=1", "go Can41222");
-        ex.then(new[] { "push 0" }.Concat(times(5, "push 1")).Concat(times(3, "push 2")).Concat(times(2, "push 3"))
-            .Concat(times(2, "push 5")).Concat(times(4, "push 6")).Concat(times(3, "push 7")).ToArray());
+        var ex = play("WATER=1", "go Can41222").then(RoomTests.waterCode);
         Assert.False(ex.sound(6));
         Assert.False(shown(ex.room<Can41222Mgr>().buttonRyu));
     }

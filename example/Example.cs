@@ -150,9 +150,11 @@ public class Example
     GameObject field(string name)
     {
         var script = mgr.nowRoom.GetComponent<MonoBehaviour>();
-        var value = script.GetType().GetField(name)?.GetValue(script);
-        return (value as Component)?.gameObject ?? value as GameObject;
+        return objectOf(script.GetType().GetField(name)?.GetValue(script));
     }
+
+    // The object a field's value stands for: the object itself, or a component's.
+    static GameObject objectOf(object value) => (value as Component)?.gameObject ?? value as GameObject;
 
     public string screen()
     {
@@ -194,7 +196,7 @@ public class Example
     // How a shown object looks: its sprite, and its place or angle when moved or turned; null when hidden.
     static string describe(object o)
     {
-        var obj = (o as Component)?.gameObject ?? o as GameObject;
+        var obj = objectOf(o);
         if (obj == null || !obj.activeSelf) return null;
         var text = "";
         if (obj.GetComponent<Image>()?.sprite is Sprite sprite) text += "=" + sprite.name;

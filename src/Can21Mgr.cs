@@ -40,6 +40,9 @@ public class Can21Mgr : MonoBehaviour {
 	//入室時に部屋情報を読み込む
 	public void setRoomInfo () {
 		numArray = new int[5];
+		for (int i = 0; i < numArray.Length; i++) {
+			numberImages[i].sprite = numbers[0];
+		}
 		// Key state 2 means the key was already used, so the warning sequence is skipped and only
 		// lock or door is shown.
 		if(mgr.itemDic["roomKey"]==2){

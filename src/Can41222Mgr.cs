@@ -37,10 +37,14 @@ public class Can41222Mgr : MonoBehaviour
 
     public void setRoomInfo()
     {
-        // New arrays start at 0, so after a visit every color reads 0 and the dials lose their
-        // previous state.
+        // Every visit starts the dials at 0 again, their images and turns too.
         colorArray = new int[4];
         rotaArray = new int[4];
+        for (int i = 0; i < colorArray.Length; i++)
+        {
+            bImages[i].sprite = buttonImages[0];
+            bImages[i].transform.localEulerAngles = new Vector3(0, 0, 0);
+        }
 
         buttonRyu.gameObject.SetActive(false);
         if (PlayerPrefs.GetInt("WATER") == 1)

@@ -31,6 +31,10 @@ public class Can412Mgr : MonoBehaviour
     public void setRoomInfo()
     {
         markArray = new int[5];
+        for (int i = 0; i < markArray.Length; i++)
+        {
+            mImages[i].sprite = markImages[0];
+        }
 
         if (PlayerPrefs.GetInt("DOOR1") == 1)
         {

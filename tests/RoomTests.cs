@@ -40,6 +40,8 @@ public class RoomTests
         Assert.Null(ex.ending);
         ex.then("push 0");
         Assert.NotNull(ex.ending);
+        can21 = play("roomKey=2", "go Can21", "push 10", "go Can2", "go Can21").room<Can21Mgr>();
+        Assert.Equal("numbers[0]", art(can21.numberImages[0]));
     }
 
     [Fact]
@@ -207,6 +209,8 @@ public class RoomTests
         ex.then("push 8", "wait 4.5");
         Assert.Equal("シンクのほうで水の音が聞こえた。", ex.message());
         ex.then("go Can4122", "go Can41222");
+        Assert.Equal("buttonImages[0]", art(ex.room<Can41222Mgr>().bImages[0]));
+        Assert.Equal(0, ex.room<Can41222Mgr>().bImages[1].transform.localEulerAngles.z);
         ex.then(times(2, "push 0").Append("push 1").Concat(times(5, "push 2")).Concat(times(3, "push 3"))
             .Concat(times(3, "push 4")).Concat(times(2, "push 5")).Append("push 7").ToArray());
         Assert.Equal(1, PlayerPrefs.GetInt("MOVE"));

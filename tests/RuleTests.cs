@@ -28,7 +28,9 @@ public class RuleTests
         Assert.All(ex.room<Can311Mgr>().numbers.Take(4), n => Assert.False(shown(n)));
         ex.then(times(4, "push 0"));
         Assert.Equal(1, PlayerPrefs.GetInt("KINKO"));
-        ex = play("", "go Can412", "push 0", "go Can41", "go Can412", "push 0");
+        ex = play("", "go Can412", "push 0", "go Can41", "go Can412");
+        Assert.Equal("markImages[0]", art(ex.room<Can412Mgr>().mImages[0]));
+        ex.then("push 0");
         Assert.Equal("markImages[1]", art(ex.room<Can412Mgr>().mImages[0]));
     }
 

@@ -26,6 +26,8 @@ public class Can21Mgr : MonoBehaviour {
 	public Image warningImage;
 	//区分け（0:警告画面前, 1:警告画面, 2:警告画面後）
 	private int kbn;
+	//揺れる前の位置
+	private Vector3 shakePos;
 
 	// Use this for initialization
 	void Start () {
@@ -94,6 +96,7 @@ public class Can21Mgr : MonoBehaviour {
                                                     "time", 0.5f,
                                                     "onupdate", "SetValue",
                                                     "looptype", iTween.LoopType.pingPong));
+					shakePos = transform.localPosition;
 					iTween.MoveBy (gameObject, iTween.Hash("x", 1.5f, 
 													"time", 0.05f, 
 													"looptype", iTween.LoopType.pingPong));
@@ -166,6 +169,7 @@ public class Can21Mgr : MonoBehaviour {
 		mgr.stopSE(16);
 		buttonObj.gameObject.SetActive(true);
 		iTween.Stop(gameObject);
+		transform.localPosition = shakePos;
 		warningImage.gameObject.SetActive(false);
 		mgr.rootFlg = true;
 		mgr.showMessage("まだここから出れなそうだ。");

@@ -20,6 +20,8 @@ public class Can41222Mgr : MonoBehaviour
     public GameObject buttons;
     int[] colorArray;
     int[] rotaArray;
+    // Where the shake started
+    Vector3 shakePos;
     public Image cImage;
     public Sprite[] changeImages;
 
@@ -207,6 +209,7 @@ public class Can41222Mgr : MonoBehaviour
         mgr.playSE(15);
         // The shake ping-pongs 1.5 units every 0.05 s until actionDou3 stops it. Without that stop
         // the shake keeps going.
+        shakePos = transform.localPosition;
         iTween.MoveBy(gameObject, iTween.Hash("x", 1.5f, "time", 0.05f, "looptype", iTween.LoopType.pingPong));
         cImage.sprite = changeImages[2];
         cImage.gameObject.SetActive(true);
@@ -228,6 +231,7 @@ public class Can41222Mgr : MonoBehaviour
     void actionDou3()
     {
         iTween.Stop(gameObject);
+        transform.localPosition = shakePos;
         cImage.sprite = changeImages[5];
         Invoke("actionDou4", 2f);
     }

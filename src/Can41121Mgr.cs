@@ -31,7 +31,7 @@ public class Can41121Mgr : MonoBehaviour
 
     public void setRoomInfo()
     {
-        // kbn is rebuilt from saved item and PanelPrefs state each visit, so it never carries over
+        // kbn is rebuilt from saved item and PlayerPrefs state each visit, so it never carries over
         // between visits.
         kbn = 0;
 

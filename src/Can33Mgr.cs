@@ -20,8 +20,8 @@ public class Can33Mgr : MonoBehaviour
     public Image hHari;
     public Image mHari;
 
-    float hIndex;
-    float mIndex;
+    float hAngle;
+    float mAngle;
     public Image door1;
     public Image door2;
     public Image dia;
@@ -33,8 +33,8 @@ public class Can33Mgr : MonoBehaviour
     {
         // Angles are kept only in memory, so they start at 0 each time the scene loads, even when
         // CLOCK is already saved.
-        hIndex = 0;
-        mIndex = 0;
+        hAngle = 0;
+        mAngle = 0;
     }
 
     // Update is called once per frame
@@ -109,31 +109,31 @@ public class Can33Mgr : MonoBehaviour
 
         if (index == 0)
         {
-            hIndex -= 30;
+            hAngle -= 30;
             // The angle wraps to 0 after 12 steps, giving -330 as the last value before the wrap.
-            if (hIndex <= -360)
+            if (hAngle <= -360)
             {
-                hIndex = 0;
+                hAngle = 0;
             }
-            Hashtable ha = iTween.Hash("z", hIndex, "time", 0.2f);
+            Hashtable ha = iTween.Hash("z", hAngle, "time", 0.2f);
 
             iTween.RotateTo(hHari.gameObject, ha);
         }
         else
         {
-            mIndex -= 30;
-            if (mIndex <= -360)
+            mAngle -= 30;
+            if (mAngle <= -360)
             {
-                mIndex = 0;
+                mAngle = 0;
             }
-            Hashtable ha = iTween.Hash("z", mIndex, "time", 0.2f);
+            Hashtable ha = iTween.Hash("z", mAngle, "time", 0.2f);
 
             iTween.RotateTo(mHari.gameObject, ha);
         }
 
         // -120 is 4 steps of the hour hand and -300 is 10 steps of the minute hand. Exact float
         // comparison works because every step is a whole number.
-        if (hIndex == -120 && mIndex == -300)
+        if (hAngle == -120 && mAngle == -300)
         {
             mgr.playSE(6);
             mgr.hintBtns[10].gameObject.SetActive(false);

@@ -89,14 +89,12 @@ public Sprite[] markImages;
 			"z",retValue(desMark1,rotate1)*72,
 			"time",0.01f)
 		);
-		int markMin = PlayerPrefs.GetInt("MARK");
-		int rotateMin = PlayerPrefs.GetInt("ROTATE");
 
 		// Both values must match for the solved message; matching only one of them gives the
 		// "close" message.
-		if( markMin == 2153 && rotateMin == 3201){
+		if( desMarkValue == 2153 && rotateValue == 3201){
 			mgr.showMessage("なるほどね！");
-		}else if(markMin == 2153 || rotateMin == 3201){
+		}else if(desMarkValue == 2153 || rotateValue == 3201){
 			mgr.showMessage("なにかおしい感じがしてきた。");
 		}else{
 			mgr.showMessage("よくわからない模様が並んでいる。");

@@ -40,7 +40,7 @@ public class EndingMgr : MonoBehaviour {
 		//透明度0にして表示しておく
 		for (int i = 0; i < endText.Length; i++) {
 			endText [i].gameObject.SetActive (true);
-			endText[i].gameObject.gameObject.GetComponent<Text> ().color = new Color (1f, 1f, 1f, 0f);
+			endText[i].gameObject.GetComponent<Text> ().color = new Color (1f, 1f, 1f, 0f);
 		}
 
 		Invoke ("upMessage", 3f);

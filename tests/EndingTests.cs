@@ -2,13 +2,13 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-// Jobs 29 and 30 of shared/jobs.md: the ending scene, reached through the exit door.
+// The ending scene, reached through the exit door.
 public class EndingTests
 {
     static Example ending() => play("roomKey=2 DOOR_LOCK=1", "go Can21", "push 0");
 
     [Fact]
-    public void job29_titleRisesLinesFadeInAndTheButtonsShowLast()
+    public void titleRisesLinesFadeInAndTheButtonsShowLast()
     {
         var ex = ending().then("wait 9");
         Assert.Equal(330, ex.ending.congraturations.transform.localPosition.y, 1);
@@ -22,7 +22,7 @@ public class EndingTests
     }
 
     [Fact]
-    public void job30_buttonsOpenThePagesTheTitleAndTheAd()
+    public void buttonsOpenThePagesTheTitleAndTheAd()
     {
         var ex = ending();
         Assert.Contains("open market://", ex.printed("push 0"));

@@ -4,11 +4,11 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-// Jobs 1 to 5 of shared/jobs.md: the game as GameMgr runs it.
+// The game as GameMgr runs it.
 public class GameTests
 {
     [Fact]
-    public void job01_startReadsTheSavedGameAndShowsTheFirstRoom()
+    public void startReadsTheSavedGameAndShowsTheFirstRoom()
     {
         var ex = play("roomKey=2 salt=1");
         Assert.Same(ex.rooms["Can2"], ex.mgr.nowRoom);
@@ -19,7 +19,7 @@ public class GameTests
     }
 
     [Fact]
-    public void job02_goingHidesTheLastRoomAndIsRefusedMidAnimation()
+    public void goingHidesTheLastRoomAndIsRefusedMidAnimation()
     {
         var ex = play("CLOCK=1 WATER=1 salt=1", "hint", "go Can311");
         Assert.True(shown(ex.mgr.hintBtns[8]));
@@ -37,7 +37,7 @@ public class GameTests
     }
 
     [Fact]
-    public void job03_hintTogglesTheRoomsHintButtonsOrMessage()
+    public void hintTogglesTheRoomsHintButtonsOrMessage()
     {
         var ex = play("", "go Can412", "hint");
         Assert.True(shown(ex.mgr.hintBtns[12]) && shown(ex.mgr.hintBtns[13]));
@@ -48,7 +48,7 @@ public class GameTests
     }
 
     [Fact]
-    public void job04_onlyTheSelectedHeldItemIsAcceptedAndUsingItSetsTwo()
+    public void onlyTheSelectedHeldItemIsAcceptedAndUsingItSetsTwo()
     {
         var ex = play("spade=1 dia=1", "go Can422", "select clover", "push 0");
         Assert.False(shown(ex.room<Can422Mgr>().mImage[0]));
@@ -61,7 +61,7 @@ public class GameTests
     }
 
     [Fact]
-    public void job05_progressComesBackOnTheNextStart()
+    public void progressComesBackOnTheNextStart()
     {
         var file = Path.GetTempFileName();
         File.WriteAllText(file, "MOVE=1\nKINKO=1\n");

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-// Jobs 6 to 28 of shared/jobs.md: one room screen or pair each.
+// One room screen or pair each.
 public class RoomTests
 {
     // Colors 1 5 3 2, turns 0 2 4 3 on Can41222's dials.
@@ -11,7 +11,7 @@ public class RoomTests
         .Concat(times(2, "push 3")).Concat(times(2, "push 5")).Concat(times(4, "push 6")).Concat(times(3, "push 7")).ToArray();
 
     [Fact]
-    public void job06_exitDoorFollowsRoomKeyAndDoorLock()
+    public void exitDoorFollowsRoomKeyAndDoorLock()
     {
         Assert.False(shown(play("roomKey=1").room<Can2Mgr>().door));
         Assert.Equal("doorImages[0]", art(play("roomKey=2").room<Can2Mgr>().doorImage));
@@ -19,7 +19,7 @@ public class RoomTests
     }
 
     [Fact]
-    public void job07_exitDoorOpensWithTheKeyAndTheDialCode()
+    public void exitDoorOpensWithTheKeyAndTheDialCode()
     {
         var ex = play("roomKey=1", "go Can21", "push 0");
         Assert.Equal("鍵がかかっている。", ex.message());
@@ -45,11 +45,11 @@ public class RoomTests
     }
 
     [Fact]
-    public void job08_can22HintShowsItsMessage() =>
+    public void can22HintShowsItsMessage() =>
         Assert.Equal("懐かしい。毎日回して担当変えてたな～。", play("", "go Can22", "hint").message());
 
     [Fact]
-    public void job09_sinkFloatsTheSpadeAndWithSaltTheHeart()
+    public void sinkFloatsTheSpadeAndWithSaltTheHeart()
     {
         var can23 = play("", "go Can23").room<Can23Mgr>();
         Assert.True(shown(can23.initButton) && !shown(can23.water) && !shown(can23.spade));
@@ -64,7 +64,7 @@ public class RoomTests
     }
 
     [Fact]
-    public void job10_can3AndCan31FollowMoveAndKinkoAndGiveTheSaltOnce()
+    public void can3AndCan31FollowMoveAndKinkoAndGiveTheSaltOnce()
     {
         Assert.Equal("rImages[0]", art(play("", "go Can3").room<Can3Mgr>().roomImage));
         Assert.Equal("rImages[1]", art(play("MOVE=1", "go Can3").room<Can3Mgr>().roomImage));
@@ -77,7 +77,7 @@ public class RoomTests
     }
 
     [Fact]
-    public void job11_codeLockOpensTheSafeAndGoesBack()
+    public void codeLockOpensTheSafeAndGoesBack()
     {
         var ex = play("MOVE=1", "go Can31", "go Can311", "push 0", "push 0", "push 0", "push 0");
         Assert.True(ex.sound(21));
@@ -88,7 +88,7 @@ public class RoomTests
     }
 
     [Fact]
-    public void job12_diaShowsAfterMoveAndIsTaken()
+    public void diaShowsAfterMoveAndIsTaken()
     {
         Assert.False(shown(play("", "go Can32").room<Can32Mgr>().dia));
         var ex = play("MOVE=1", "go Can32");
@@ -99,7 +99,7 @@ public class RoomTests
     }
 
     [Fact]
-    public void job13_clockHandsOpenTheDoors()
+    public void clockHandsOpenTheDoors()
     {
         var ex = play("", "go Can33", "push 0", "wait 0.3");
         var can33 = ex.room<Can33Mgr>();
@@ -120,7 +120,7 @@ public class RoomTests
     }
 
     [Fact]
-    public void job14_overviewDoorsFollowTheSavedGame()
+    public void overviewDoorsFollowTheSavedGame()
     {
         var ex = play("CLOCK=1 DOOR1=1 key=2 DOOR3=1 TABAKO=1", "go Can4");
         var can4 = ex.room<Can4Mgr>();
@@ -132,7 +132,7 @@ public class RoomTests
     }
 
     [Fact]
-    public void job15_can411OpensWithTheClock()
+    public void can411OpensWithTheClock()
     {
         var ex = play("", "go Can411", "push 0");
         Assert.Equal("押しても引いてもビクともしない。", ex.message());
@@ -141,7 +141,7 @@ public class RoomTests
     }
 
     [Fact]
-    public void job16_can41111HintShowsItsMessage()
+    public void can41111HintShowsItsMessage()
     {
         var ex = play("", "go Can4111", "hint");
         Assert.Null(ex.message());
@@ -149,7 +149,7 @@ public class RoomTests
     }
 
     [Fact]
-    public void job17_magnetOpensThePanelAndGivesTheKey()
+    public void magnetOpensThePanelAndGivesTheKey()
     {
         var ex = play("magnet=1", "go Can41121", "push 0");
         Assert.Equal("鉄の板がピッタリはまっている。", ex.message());
@@ -164,7 +164,7 @@ public class RoomTests
     }
 
     [Fact]
-    public void job18_markLockOpensTheDoor()
+    public void markLockOpensTheDoor()
     {
         var ex = play("", "go Can412");
         ex.then(times(2, "push 0").Concat(times(3, "push 2")).Concat(times(4, "push 3")).Concat(times(2, "push 4")).ToArray());
@@ -176,7 +176,7 @@ public class RoomTests
     }
 
     [Fact]
-    public void job19_shoesMoveAndTheSeventhPressGivesTheClover()
+    public void shoesMoveAndTheSeventhPressGivesTheClover()
     {
         var ex = play("", "go Can41211", "push 0");
         Assert.Equal(1, PlayerPrefs.GetInt("SHOES"));
@@ -188,7 +188,7 @@ public class RoomTests
     }
 
     [Fact]
-    public void job20_theSecondPressGivesMagnetBOnce()
+    public void theSecondPressGivesMagnetBOnce()
     {
         var ex = play("", "go Can4122", "go Can41221", "push 0");
         Assert.Equal(0, ex.mgr.itemDic["magnetB"]);
@@ -199,7 +199,7 @@ public class RoomTests
     }
 
     [Fact]
-    public void job21_dialsLetTheWaterInAndMoveTheUrinal()
+    public void dialsLetTheWaterInAndMoveTheUrinal()
     {
         var ex = play("", "go Can41222");
         ex.then(waterCode);
@@ -220,7 +220,7 @@ public class RoomTests
     }
 
     [Fact]
-    public void job22_keyOpensCan421()
+    public void keyOpensCan421()
     {
         var ex = play("key=1", "go Can421", "push 0");
         Assert.Equal("鍵が必要みたいだ。", ex.message());
@@ -230,7 +230,7 @@ public class RoomTests
     }
 
     [Fact]
-    public void job23_marksShowTheSavedDialsAndHowCloseTheyAre()
+    public void marksShowTheSavedDialsAndHowCloseTheyAre()
     {
         var ex = play("MARK=2153 ROTATE=3201", "go Can4211", "go Can42111", "wait 0.1");
         Assert.Equal("なるほどね！", ex.message());
@@ -241,7 +241,7 @@ public class RoomTests
     }
 
     [Fact]
-    public void job24_notebooksTurnTheirPages()
+    public void notebooksTurnTheirPages()
     {
         var ex = play("", "go Can4212", "push 0", "push 1");
         Assert.Equal("風呂に塩いっぱい入れれば浮くってことか。", ex.message());
@@ -255,7 +255,7 @@ public class RoomTests
     }
 
     [Fact]
-    public void job25_fourSuitsOpenTheDoor()
+    public void fourSuitsOpenTheDoor()
     {
         var ex = play("clover=1 spade=1 dia=1 heart=1", "go Can422", "hint");
         Assert.Equal("トランプの柄の溝が４つある。", ex.message());
@@ -268,7 +268,7 @@ public class RoomTests
     }
 
     [Fact]
-    public void job26_hammerIsTakenOnce()
+    public void hammerIsTakenOnce()
     {
         var ex = play("", "go Can4221", "go Can42211", "push 0", "go Can4221");
         Assert.Equal(1, ex.mgr.itemDic["hammer"]);
@@ -277,7 +277,7 @@ public class RoomTests
     }
 
     [Fact]
-    public void job27_hammerBreaksTheCigaretteBox()
+    public void hammerBreaksTheCigaretteBox()
     {
         var ex = play("hammer=1 MIRROR=1", "go Can4222", "go Can42221", "push 0");
         Assert.Equal("タバコの箱か。隙間が狭くて手じゃ無理だ。", ex.message());
@@ -290,7 +290,7 @@ public class RoomTests
     }
 
     [Fact]
-    public void job28_cigarettesAreTakenOnceTheBoxIsBroken()
+    public void cigarettesAreTakenOnceTheBoxIsBroken()
     {
         Assert.Equal("奥のほうに何かあるな。", play("", "go Can423").message());
         var ex = play("TABAKO=1 DOOR3=1", "go Can423", "push 0");

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-// The rules and error paths that the jobs rest on.
+// The rules and error paths that the rooms rest on.
 public class RuleTests
 {
     [Fact]
